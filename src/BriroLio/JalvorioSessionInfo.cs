@@ -1,0 +1,44 @@
+using System;
+using System.Text.RegularExpressions;
+
+namespace BriroLio
+{
+  class JalvorioSessionInfo
+  {
+    private JalvorioSessionInfo(string baseUrl,string cookie)
+    {      
+      BaseUrl = baseUrl;
+      Cookie = cookie;
+    }
+
+    public string OutlookFolderUrl
+    {
+      get {
+        return BaseUrl.Replace("json", "outlook");
+      }
+    }
+    public string Cookie { private set; get; }
+    public string BaseUrl { private set; get; }
+    public static JalvorioSessionInfo GetSessionInfo()
+    {
+      var addInSettings = AddInSettings.GetSettings();
+
+      // Because the relative path has no leading slash, it resolves against the directory part of
+      // Url.
+      Uri uri = new Uri(new Uri(addInSettings.Url), "pserv/base/json");
+      System.Net.WebClient web = new System.Net.WebClient();
+      // Null settings are sent as empty values, and each value is URL-escaped for the form body.
+      var result = web.UploadString(uri, $"method=login&username={Uri.EscapeDataString(addInSettings.UserName ?? "")}&mandant_name={Uri.EscapeDataString(addInSettings.Client ?? "")}&password={Uri.EscapeDataString(addInSettings.Password ?? "")}");
+      if (String.IsNullOrEmpty(result))
+        return null;
+      // This takes the word characters between cookie":" and the next quote in the response text.
+      var cookieMatch = Regex.Match(result, @"(?<=cookie"":"")\w+(?="")");
+      if (cookieMatch.Success)
+      {
+        // The base URL is rebuilt from scheme, host and path only.
+        return new JalvorioSessionInfo(String.Format("{0}://{1}{2}", uri.Scheme, uri.Host, uri.AbsolutePath),cookieMatch.Value);
+      }
+      return null;
+    }
+  }
+}
