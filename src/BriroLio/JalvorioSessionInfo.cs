@@ -35,8 +35,8 @@ namespace BriroLio
       var cookieMatch = Regex.Match(result, @"(?<=cookie"":"")\w+(?="")");
       if (cookieMatch.Success)
       {
-        // The base URL is rebuilt from scheme, host and path only.
-        return new JalvorioSessionInfo(String.Format("{0}://{1}{2}", uri.Scheme, uri.Host, uri.AbsolutePath),cookieMatch.Value);
+        // The base URL is rebuilt from scheme, authority (host and port) and path, without the query.
+        return new JalvorioSessionInfo(String.Format("{0}://{1}{2}", uri.Scheme, uri.Authority, uri.AbsolutePath),cookieMatch.Value);
       }
       return null;
     }
