@@ -22,6 +22,7 @@ namespace BriroLio.Tests
 
     static TestHost()
     {
+      Directory.CreateDirectory(TempFolder);
       Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(TempFolder, "data"));
       Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(TempFolder, "registry"));
     }
@@ -56,15 +57,17 @@ namespace BriroLio.Tests
     protected static List<string> MessageBoxes(Action action, Action<Form> onForm = null)
     {
       var shown = new List<string>();
+      var handed = new HashSet<Form>();
       using (var timer = new Timer { Interval = 100 }) {
         timer.Tick += (sender, e) => {
           foreach (var form in Application.OpenForms.Cast<Form>().ToList()) {
             var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
             if (text == null) {
-              onForm?.Invoke(form);
+              if (handed.Add(form))
+                onForm?.Invoke(form);
               continue;
             }
-            shown.Add($"{form.Text}: {text.GetValue(form)}");
+            shown.Add($"{form.Text}: {text.GetValue(form)}".Split('\n')[0]);
             form.Close();
           }
         };
