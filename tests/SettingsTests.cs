@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -53,23 +54,19 @@ namespace BriroLio.Tests
       if (File.Exists(SettingsFile))
         File.Delete(SettingsFile);
       var module = new AddinModule();
-      string shown = null;
-      MessageBoxes(Part<ADXRibbonButton>(module, "optionsRibbonButton").PerformClick, dialog => {
-        var settings = (AddInSettings)dialog.Controls.OfType<PropertyGrid>().Single().SelectedObject;
-        shown = settings.Url;
-        settings.Url = "http://127.0.0.1:8080/";
-        dialog.AcceptButton.PerformClick();
-      });
-      Assert.Equal("https://crm.example", shown);
+      string edit(Action click, string url, bool ok) {
+        string shown = null;
+        MessageBoxes(click, dialog => {
+          var settings = (AddInSettings)dialog.Controls.OfType<PropertyGrid>().Single().SelectedObject;
+          shown = settings.Url;
+          settings.Url = url;
+          (ok ? dialog.AcceptButton : dialog.CancelButton).PerformClick();
+        });
+        return shown;
+      }
+      Assert.Equal("https://crm.example", edit(Part<ADXRibbonButton>(module, "optionsRibbonButton").PerformClick, "http://127.0.0.1:8080/", ok: true));
       Assert.Equal("http://127.0.0.1:8080/", AddInSettings.GetSettings().Url);
-
-      MessageBoxes(Part<ADXCommandBarButton>(module, "optionsAdxCommandBarButton").PerformClick, dialog => {
-        var settings = (AddInSettings)dialog.Controls.OfType<PropertyGrid>().Single().SelectedObject;
-        shown = settings.Url;
-        settings.Url = "http://127.0.0.1:9090/";
-        dialog.CancelButton.PerformClick();
-      });
-      Assert.Equal("http://127.0.0.1:8080/", shown);
+      Assert.Equal("http://127.0.0.1:8080/", edit(Part<ADXCommandBarButton>(module, "optionsAdxCommandBarButton").PerformClick, "http://127.0.0.1:9090/", ok: false));
       Assert.Equal("http://127.0.0.1:8080/", AddInSettings.GetSettings().Url);
     }
   }

@@ -14,7 +14,8 @@ namespace BriroLio.Tests
 {
   /// <summary>
   /// Joins the add-in to the Outlook stand-in as the start does. Settings (LocalApplicationData is
-  /// XDG_DATA_HOME under Mono) and the machine registry live in a temporary folder.
+  /// XDG_DATA_HOME under Mono) and the machine registry live in a temporary folder; so that this
+  /// is set first, test classes touch AddInSettings in no static or field initializer.
   /// </summary>
   public abstract class TestHost
   {
