@@ -6,7 +6,6 @@ namespace Host
 {
     using System;
     using System.Collections.Generic;
-    using System.ComponentModel;
     using System.Drawing;
     using System.IO;
     using System.Linq;
@@ -58,10 +57,13 @@ namespace Host
             window.Controls.Add(list);
             window.Controls.Add(Toolbar(addins, ADXRibbons.msrOutlookExplorer, inspector: false));
             window.FormClosed += (sender, e) => addins.ForEach(addin => Run(addin.OnDisconnection));
-            Application.Idle += (sender, e) => buttons.ForEach(button => {
-                button.Item1.Text = button.Item2();
-                button.Item1.Enabled = button.Item3();
-            });
+            Application.Idle += (sender, e) => {
+                buttons.RemoveAll(button => button.Item1.IsDisposed);
+                buttons.ForEach(button => {
+                    button.Item1.Text = button.Item2();
+                    button.Item1.Enabled = button.Item3();
+                });
+            };
             Application.Run(window);
         }
 
