@@ -22,15 +22,16 @@ namespace BriroLio.Tests
       Assert.Equal(text, Serializer.Decrypt(first, "key"));
       Assert.Null(Serializer.Decrypt("", "key"));
 
-      var settings = new AddInSettings { PasswordEncrypted = "secret" };
-      Assert.NotEqual("secret", settings.Password);
-      Assert.Equal("secret", settings.PasswordEncrypted);
+      var settings = new AddInSettings { Password = "secret" };
+      Assert.NotEqual("secret", settings.PasswordEncrypted);
+      Assert.Equal("secret", new AddInSettings { PasswordEncrypted = settings.PasswordEncrypted }.Password);
     }
 
     [Fact]
     public void Xml_files_and_streams_round_trip_the_settings()
     {
       Assert.Equal(Values(demo), Values(Serializer.GetFromXml<AddInSettings>(Serializer.GetXml(demo))));
+      Assert.Equal("secret", Serializer.GetFromXml<AddInSettings>("<AddInSettings><Password>secret</Password></AddInSettings>").Password);
       var file = Path.Combine(TempFolder, "settings-copy.xml");
       Serializer.Save(demo, file);
       Assert.Equal(Values(demo), Values(Serializer.Load<AddInSettings>(file)));
@@ -45,6 +46,7 @@ namespace BriroLio.Tests
         File.Delete(SettingsFile);
       Assert.Equal(new[] { "https://crm.example", null, null, null }, Values(AddInSettings.GetSettings()));
       AddInSettings.SaveSettings(demo);
+      Assert.DoesNotContain("secret", File.ReadAllText(SettingsFile));
       Assert.Equal(Values(demo), Values(AddInSettings.GetSettings()));
     }
 

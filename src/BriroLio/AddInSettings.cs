@@ -22,25 +22,32 @@ namespace BriroLio
     [Category("User")]
     public string UserName { set; get; }
     /// <summary>
-    /// Not written to the XML file and hidden from property grids; it converts through Serializer
-    /// with the fixed key.
+    /// The password as the XML file holds it, hidden from property grids; it converts through
+    /// Serializer with the fixed key.
     /// </summary>
-    [System.Xml.Serialization.XmlIgnore]
     [Browsable(false)]
     public string PasswordEncrypted
     {
       set
       {
-        this.Password = Serializer.Encrypt(value,key);
+        this.Password = Serializer.Decrypt(value,key);
       }
       get
       {
-        return Serializer.Decrypt(this.Password, key);
+        return this.Password == null ? null : Serializer.Encrypt(this.Password, key);
       }
     }
     [Category("Security")]
     [PasswordPropertyText(true)]
     public string Password { set; get; }
+    /// <summary>
+    /// Password is written only as PasswordEncrypted; a Password element of an older file is still
+    /// read.
+    /// </summary>
+    public bool ShouldSerializePassword()
+    {
+      return false;
+    }
 
     /// <summary>
     /// The folder is created on first save, because XmlWriter.Create does not create missing

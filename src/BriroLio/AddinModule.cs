@@ -149,24 +149,27 @@ namespace BriroLio {
 
                 // save mail in HTTP POST
                 string tempFile = Path.GetTempFileName();
-                // The item is wrapped as an RDOMail so Redemption can write it to disk in MIME
-                // form.
-                Redemption.RDOMail rdoMail = session.GetRDOObjectFromOutlookObject(item) as Redemption.RDOMail;
-
-                // we use RFC822 here which is a single MIME messsage containing
-                // HTML-Body and inline images
-                rdoMail.SaveAs(tempFile, rdoSaveAsType.olRFC822);
-
-                Marshal.ReleaseComObject(rdoMail);
-
                 NameValueCollection formData = new NameValueCollection();
-                formData.Add("save_message", "1");
-                formData.Add("cookie", sessionInfo.Cookie);
-                // The temp file is read fully into memory before it is deleted. UploadValues
-                // URL-encodes the text as one form field.
-                formData.Add("contents", File.ReadAllText(tempFile));
+                try {
+                    // The item is wrapped as an RDOMail so Redemption can write it to disk in MIME
+                    // form.
+                    Redemption.RDOMail rdoMail = session.GetRDOObjectFromOutlookObject(item) as Redemption.RDOMail;
 
-                File.Delete(tempFile);
+                    // we use RFC822 here which is a single MIME messsage containing
+                    // HTML-Body and inline images
+                    rdoMail.SaveAs(tempFile, rdoSaveAsType.olRFC822);
+
+                    Marshal.ReleaseComObject(rdoMail);
+
+                    formData.Add("save_message", "1");
+                    formData.Add("cookie", sessionInfo.Cookie);
+                    // The temp file is read fully into memory before it is deleted. UploadValues
+                    // URL-encodes the text as one form field.
+                    formData.Add("contents", File.ReadAllText(tempFile));
+                }
+                finally {
+                    File.Delete(tempFile);
+                }
 
                 WebClient webClient = new WebClient();
                 // This matches the form encoding that UploadValues uses for the
@@ -179,6 +182,9 @@ namespace BriroLio {
                 catch (Exception ex) {
                     MessageBox.Show(ex.Message, Properties.Resources.MsgHeaderErrorUpload, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
+                }
+                finally {
+                    webClient.Dispose();
                 }
 
                 // The upload endpoint signals success with an empty response body. Any returned

@@ -26,9 +26,10 @@ namespace BriroLio
       // Because the relative path has no leading slash, it resolves against the directory part of
       // Url.
       Uri uri = new Uri(new Uri(addInSettings.Url), "pserv/base/json");
-      System.Net.WebClient web = new System.Net.WebClient();
-      // Null settings are sent as empty values, and each value is URL-escaped for the form body.
-      var result = web.UploadString(uri, $"method=login&username={Uri.EscapeDataString(addInSettings.UserName ?? "")}&mandant_name={Uri.EscapeDataString(addInSettings.Client ?? "")}&password={Uri.EscapeDataString(addInSettings.Password ?? "")}");
+      string result;
+      using (System.Net.WebClient web = new System.Net.WebClient())
+        // Null settings are sent as empty values, and each value is URL-escaped for the form body.
+        result = web.UploadString(uri, $"method=login&username={Uri.EscapeDataString(addInSettings.UserName ?? "")}&mandant_name={Uri.EscapeDataString(addInSettings.Client ?? "")}&password={Uri.EscapeDataString(addInSettings.Password ?? "")}");
       if (String.IsNullOrEmpty(result))
         return null;
       // This takes the word characters between cookie":" and the next quote in the response text.
