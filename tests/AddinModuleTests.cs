@@ -43,7 +43,7 @@ namespace BriroLio.Tests
     public void Unload_releases_the_Redemption_session()
     {
       var module = Connect(Outlook(1033));
-      // Mono's FinalReleaseComObject refuses the managed Redemption stand-in (PLAN.md), so the
+      // Mono's FinalReleaseComObject refuses the managed Redemption stand-in (README), so the
       // release shows as its ArgumentException.
       var refused = Assert.Throws<ArgumentException>(() => module.OnDisconnection());
       Assert.Contains("AddinModule_AddinFinalize", refused.StackTrace);

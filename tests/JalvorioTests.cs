@@ -64,7 +64,7 @@ namespace BriroLio.Tests
       var save = Part<ADXRibbonButton>(module, "saveInJalvorioAdxRibbonButton");
 
       // Mono's ReleaseComObject refuses the stand-in Selection in getSelectedExplorerItem's finally
-      // (PLAN.md), so every explorer click ends in its ArgumentException after the warning.
+      // (README), so every explorer click ends in its ArgumentException after the warning.
       Action click(Action button) => () => Assert.Throws<ArgumentException>(button);
       Assert.Equal(new[] { $"{MsgHeaderAttention}: {OneMail}" }, MessageBoxes(click(save.PerformClick)));
       outlook.SelectedItems.AddRange(outlook.Items.GetRange(0, 2));
@@ -85,7 +85,7 @@ namespace BriroLio.Tests
       outlook.OpenInspector = new OutlookInspector(outlook.Items[0]);
       var save = Part<ADXCommandBarButton>(module, "saveInJalvorioCb2AdxCommandBarButton");
 
-      // Mono's ReleaseComObject refuses the Redemption stand-in right after SaveAs (PLAN.md), so the
+      // Mono's ReleaseComObject refuses the Redemption stand-in right after SaveAs (README), so the
       // save ends in the add-in's error box before the upload.
       Assert.StartsWith($"{MsgHeaderError}: Value must be a Com object", Assert.Single(MessageBoxes(save.PerformClick)));
       Assert.Contains("login of acme/demo", log.ToString());
@@ -104,7 +104,7 @@ namespace BriroLio.Tests
       var module = Connect(outlook);
       outlook.OpenInspector = new OutlookInspector(outlook.Items[0]);
 
-      // Mono's Process.Start never starts a browser (PLAN.md); the add-in shows that in its error box.
+      // Mono's Process.Start never starts a browser (README); the add-in shows that in its error box.
       Assert.Equal(new[] { $"{MsgHeaderError}: Cannot find the specified file" }, MessageBoxes(Part<ADXRibbonButton>(module, "taskView2AdxRibbonButton").PerformClick));
       Assert.Contains("login of acme/demo", log.ToString());
 
