@@ -43,13 +43,13 @@ namespace BriroLio {
 
         private void AddinModule_AddinInitialize(object sender, EventArgs e) {
             try {
-                var lanaguageId = OutlookApp.LanguageSettings.get_LanguageID(Microsoft.Office.Core.MsoAppLanguageID.msoLanguageIDUI);
+                var languageId = OutlookApp.LanguageSettings.get_LanguageID(Microsoft.Office.Core.MsoAppLanguageID.msoLanguageIDUI);
                 // The UI culture follows Outlook's UI language ID (an LCID), so resource strings
                 // match the host's language.
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo(lanaguageId);
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(languageId);
 
                 // Translate some texts since we don't have a language CUE click
-                if (lanaguageId == 1031) {
+                if (languageId == 1031) {
                     // German translations currently only in Ribbon, CommandBar, Menu
                     saveInJalvorioAdxRibbonButton.Caption = "In Jalvorio speichern";
                     saveInJalvorioCb2AdxCommandBarButton.Caption = "In Jalvorio speichern";
