@@ -26,7 +26,7 @@ namespace BriroLio.Tests
       Assert.Equal("de-DE", Thread.CurrentThread.CurrentUICulture.Name);
       Assert.Equal("In Jalvorio speichern", Part<ADXRibbonButton>(german, "saveInJalvorioAdxRibbonButton").Caption);
       Assert.Equal("Vorgangsansicht", Part<ADXCommandBarButton>(german, "taskViewCb2AdxCommandBarButton").Caption);
-      Assert.Equal("Aktion", Part<ADXRibbonGroup>(german, "adxRibbonGroup1").Caption);
+      Assert.Equal("Aktion", Part<ADXRibbonGroup>(german, "inspectorActionAdxRibbonGroup").Caption);
       Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
     }
 

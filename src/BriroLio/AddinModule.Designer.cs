@@ -80,14 +80,14 @@ namespace BriroLio
         private AddinExpress.MSO.ADXOlInspectorCommandBar inspectorCommandBar;
         private AddinExpress.MSO.ADXCommandBarButton saveInJalvorioCb2AdxCommandBarButton;
         private AddinExpress.MSO.ADXRibbonTab inspectorAdxRibbonTab;
-        private AddinExpress.MSO.ADXRibbonGroup adxRibbonGroup1;
+        private AddinExpress.MSO.ADXRibbonGroup inspectorActionAdxRibbonGroup;
         private AddinExpress.MSO.ADXRibbonButton saveInJalvorio2AdxRibbonButton;
         private AddinExpress.MSO.ADXRibbonButton taskViewRibbonButton;
         private AddinExpress.MSO.ADXCommandBarButton taskViewCbAdxCommandBarButton;
         private AddinExpress.MSO.ADXCommandBarButton taskViewCb2AdxCommandBarButton;
         private AddinExpress.MSO.ADXRibbonButton taskView2AdxRibbonButton;
         private AddinExpress.MSO.ADXOutlookAppEvents adxOutlookEvents;
-        private AddinExpress.MSO.ADXRibbonGroup adxRibbonGroup2;
+        private AddinExpress.MSO.ADXRibbonGroup settingsAdxRibbonGroup;
         private AddinExpress.MSO.ADXRibbonButton optionsRibbonButton;
         private AddinExpress.MSO.ADXCommandBarButton optionsAdxCommandBarButton;
 
@@ -100,7 +100,7 @@ namespace BriroLio
             this.saveInJalvorioAdxRibbonButton = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.imageList = new System.Windows.Forms.ImageList(this.components);
             this.taskViewRibbonButton = new AddinExpress.MSO.ADXRibbonButton(this.components);
-            this.adxRibbonGroup2 = new AddinExpress.MSO.ADXRibbonGroup(this.components);
+            this.settingsAdxRibbonGroup = new AddinExpress.MSO.ADXRibbonGroup(this.components);
             this.optionsRibbonButton = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.explorerAdxCommandBar = new AddinExpress.MSO.ADXCommandBar(this.components);
             this.saveInJalvorioCbAdxCommandBarButton = new AddinExpress.MSO.ADXCommandBarButton(this.components);
@@ -111,7 +111,7 @@ namespace BriroLio
             this.saveInJalvorioCb2AdxCommandBarButton = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.taskViewCb2AdxCommandBarButton = new AddinExpress.MSO.ADXCommandBarButton(this.components);
             this.inspectorAdxRibbonTab = new AddinExpress.MSO.ADXRibbonTab(this.components);
-            this.adxRibbonGroup1 = new AddinExpress.MSO.ADXRibbonGroup(this.components);
+            this.inspectorActionAdxRibbonGroup = new AddinExpress.MSO.ADXRibbonGroup(this.components);
             this.saveInJalvorio2AdxRibbonButton = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.taskView2AdxRibbonButton = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxOutlookEvents = new AddinExpress.MSO.ADXOutlookAppEvents(this.components);
@@ -121,7 +121,7 @@ namespace BriroLio
             //
             resources.ApplyResources(this.explorerAdxRibbonTab, "explorerAdxRibbonTab");
             this.explorerAdxRibbonTab.Controls.Add(this.actionAdxRibbonGroup);
-            this.explorerAdxRibbonTab.Controls.Add(this.adxRibbonGroup2);
+            this.explorerAdxRibbonTab.Controls.Add(this.settingsAdxRibbonGroup);
             this.explorerAdxRibbonTab.Id = "adxRibbonTab_736c922350af4eb79fa6a3008fe8fab4";
             this.explorerAdxRibbonTab.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookExplorer;
             // 
@@ -143,7 +143,7 @@ namespace BriroLio
             this.saveInJalvorioAdxRibbonButton.ImageTransparentColor = System.Drawing.Color.Empty;
             this.saveInJalvorioAdxRibbonButton.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookExplorer;
             this.saveInJalvorioAdxRibbonButton.Size = AddinExpress.MSO.ADXRibbonXControlSize.Large;
-            this.saveInJalvorioAdxRibbonButton.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.adxRibbonButton1_OnClick);
+            this.saveInJalvorioAdxRibbonButton.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.saveInJalvorioAdxRibbonButton_OnClick);
             // 
             // imageList
             // 
@@ -165,13 +165,13 @@ namespace BriroLio
             this.taskViewRibbonButton.Size = AddinExpress.MSO.ADXRibbonXControlSize.Large;
             this.taskViewRibbonButton.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.taskViewRibbonButton_OnClick);
             // 
-            // adxRibbonGroup2
+            // settingsAdxRibbonGroup
             // 
-            resources.ApplyResources(this.adxRibbonGroup2, "adxRibbonGroup2");
-            this.adxRibbonGroup2.Controls.Add(this.optionsRibbonButton);
-            this.adxRibbonGroup2.Id = "adxRibbonGroup_a96e26ca76224bcb89f1cadb6027142e";
-            this.adxRibbonGroup2.ImageTransparentColor = System.Drawing.Color.Transparent;
-            this.adxRibbonGroup2.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookExplorer;
+            resources.ApplyResources(this.settingsAdxRibbonGroup, "settingsAdxRibbonGroup");
+            this.settingsAdxRibbonGroup.Controls.Add(this.optionsRibbonButton);
+            this.settingsAdxRibbonGroup.Id = "adxRibbonGroup_a96e26ca76224bcb89f1cadb6027142e";
+            this.settingsAdxRibbonGroup.ImageTransparentColor = System.Drawing.Color.Transparent;
+            this.settingsAdxRibbonGroup.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookExplorer;
             // 
             // optionsRibbonButton
             // 
@@ -276,18 +276,18 @@ namespace BriroLio
             // inspectorAdxRibbonTab
             // 
             resources.ApplyResources(this.inspectorAdxRibbonTab, "inspectorAdxRibbonTab");
-            this.inspectorAdxRibbonTab.Controls.Add(this.adxRibbonGroup1);
+            this.inspectorAdxRibbonTab.Controls.Add(this.inspectorActionAdxRibbonGroup);
             this.inspectorAdxRibbonTab.Id = "adxRibbonTab_ddfee3f3bb52429bb61b4bec87a07f75";
             this.inspectorAdxRibbonTab.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookMailRead;
             // 
-            // adxRibbonGroup1
+            // inspectorActionAdxRibbonGroup
             // 
-            resources.ApplyResources(this.adxRibbonGroup1, "adxRibbonGroup1");
-            this.adxRibbonGroup1.Controls.Add(this.saveInJalvorio2AdxRibbonButton);
-            this.adxRibbonGroup1.Controls.Add(this.taskView2AdxRibbonButton);
-            this.adxRibbonGroup1.Id = "adxRibbonGroup_e91703e288884b6d90d4d0c258b062e3";
-            this.adxRibbonGroup1.ImageTransparentColor = System.Drawing.Color.Transparent;
-            this.adxRibbonGroup1.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookMailRead;
+            resources.ApplyResources(this.inspectorActionAdxRibbonGroup, "inspectorActionAdxRibbonGroup");
+            this.inspectorActionAdxRibbonGroup.Controls.Add(this.saveInJalvorio2AdxRibbonButton);
+            this.inspectorActionAdxRibbonGroup.Controls.Add(this.taskView2AdxRibbonButton);
+            this.inspectorActionAdxRibbonGroup.Id = "adxRibbonGroup_e91703e288884b6d90d4d0c258b062e3";
+            this.inspectorActionAdxRibbonGroup.ImageTransparentColor = System.Drawing.Color.Transparent;
+            this.inspectorActionAdxRibbonGroup.Ribbons = AddinExpress.MSO.ADXRibbons.msrOutlookMailRead;
             // 
             // saveInJalvorio2AdxRibbonButton
             // 

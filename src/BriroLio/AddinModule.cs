@@ -56,7 +56,7 @@ namespace BriroLio {
                     saveInJalvorioCbAdxCommandBarButton.Caption = "In Jalvorio speichern";
 
                     actionAdxRibbonGroup.Caption = "Aktion";
-                    adxRibbonGroup1.Caption = "Aktion";
+                    inspectorActionAdxRibbonGroup.Caption = "Aktion";
 
                     taskView2AdxRibbonButton.Caption = "Vorgangsansicht";
                     taskViewCb2AdxCommandBarButton.Caption = "Vorgangsansicht";
@@ -362,7 +362,7 @@ namespace BriroLio {
 
         #endregion
 
-        private void adxRibbonButton1_OnClick(object sender, IRibbonControl control, bool pressed) {
+        private void saveInJalvorioAdxRibbonButton_OnClick(object sender, IRibbonControl control, bool pressed) {
             saveSelectedExplorerItem();
         }
 
